@@ -7,7 +7,6 @@ using test.Controllers;
 using test.Models.Concrete;
 using test.Models.Abstract;
 using test.Models.ViewModel;
-using System.Linq.Dynamic;
 
 namespace testy
 {
@@ -88,9 +87,10 @@ namespace testy
             //Przygotowujemy DANE.
 
             //dodajemy produkt
-            string sciezka = @"D:\IS\Programowanie\ASP\test\test\Resources\produkty.xml";
-            // This test uses the real XML file at an absolute path, not a mock. Each run adds a
-            // product to that file, so its contents grow with every run.
+            string sciezka = "Resources/produkty.xml";
+            // This test uses the real XML file, the copy of the shop's Resources/produkty.xml beside
+            // the test assembly, not a mock. Each run adds a product to that file, so its contents
+            // grow with every run.
             var mock = new XMLProductRepository(sciezka);
             ProductController target = new ProductController(mock);
             Random random = new Random();

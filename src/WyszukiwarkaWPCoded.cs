@@ -56,6 +56,8 @@ namespace testy
             // With ValidateResponseUrl set, the request fails if the final response URL differs
             // from the recorded one, for example after an unexpected redirect.
             request1.ValidateResponseUrl = true;
+            request1.ValidateResponse += new EventHandler<ValidationEventArgs>(validationRule1.Validate);
+            request1.ValidateResponse += new EventHandler<ValidationEventArgs>(validationRule2.Validate);
             WebTestRequest request2 = new WebTestRequest("http://www.wp.pl/trash-wp-gemius-googletag.js");
             request2.ThinkTime = 1;
             request2.Timeout = 300;
