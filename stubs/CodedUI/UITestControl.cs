@@ -23,7 +23,7 @@ namespace Microsoft.VisualStudio.TestTools.UITesting
             WindowTitles = new List<string>();
         }
 
-        public UITestControl Container { get; private set; }
+        internal UITestControl Container { get; private set; }
         public PropertyExpressionCollection SearchProperties { get; private set; }
         public PropertyExpressionCollection FilterProperties { get; private set; }
         public List<string> WindowTitles { get; private set; }

@@ -5,15 +5,20 @@ using HtmlAgilityPack;
 
 namespace Microsoft.VisualStudio.TestTools.WebTesting.Rules
 {
-    // Puts the hidden fields of the answer's HTML into the context as "ContextParameterName.field".
-    public class ExtractHiddenFields
+    public abstract class Rule
     {
-        public ExtractHiddenFields()
+        protected Rule()
         {
             Required = true;
         }
 
+        // A rule that is not Required never fails its request.
         public bool Required { get; set; }
+    }
+
+    // Puts the hidden fields of the answer's HTML into the context as "ContextParameterName.field".
+    public class ExtractHiddenFields : Rule
+    {
         public bool HtmlDecode { get; set; }
         public string ContextParameterName { get; set; }
 
@@ -36,14 +41,8 @@ namespace Microsoft.VisualStudio.TestTools.WebTesting.Rules
         }
     }
 
-    public class ValidateResponseUrl
+    public class ValidateResponseUrl : Rule
     {
-        public ValidateResponseUrl()
-        {
-            Required = true;
-        }
-
-        public bool Required { get; set; }
         public string ResponseUrl { get; set; }
 
         public void Validate(object sender, ValidationEventArgs e)
@@ -56,14 +55,8 @@ namespace Microsoft.VisualStudio.TestTools.WebTesting.Rules
         }
     }
 
-    public class ValidationRuleResponseTimeGoal
+    public class ValidationRuleResponseTimeGoal : Rule
     {
-        public ValidationRuleResponseTimeGoal()
-        {
-            Required = true;
-        }
-
-        public bool Required { get; set; }
         // Seconds.
         public double MaxResponseTime { get; set; }
         public double Tolerance { get; set; }

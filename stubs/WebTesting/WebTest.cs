@@ -26,6 +26,7 @@ namespace Microsoft.VisualStudio.TestTools.WebTesting
         public WebTestRequest(string url)
         {
             Url = url;
+            Timeout = 300;
             Headers = new List<WebTestRequestHeader>();
             Headers.Add(new WebTestRequestHeader("User-Agent", "WebTesting stand-in runner"));
             Headers.Add(new WebTestRequestHeader("Accept", "*/*"));
