@@ -31,8 +31,8 @@ namespace testy
             validationRule2.MaxResponseTime = 10D;
             validationRule2.Tolerance = 1.5D;
 
-            // request1 is the only top-level request. Every other request, including the search
-            // page, hangs below it as a dependent.
+            // request1, the home page, and request10, the search page, are the top-level requests.
+            // Every other request hangs below one of them as a dependent.
             WebTestRequest request1 = new WebTestRequest("http://www.wp.pl/");
             // Hidden form fields from the home page are stored in the test context under the name
             // "1". Because Required is false, a page without such fields does not fail.
@@ -232,12 +232,8 @@ namespace testy
             request22.Headers.Add(new WebTestRequestHeader("Accept-Encoding", "gzip, deflate"));
             request22.ValidateResponseUrl = true;
             request10.DependentRequests.Add(request22);
-            // Nesting the search page under the home page makes the whole scenario one yielded
-            // request, so it counts as a single page in the results.
-            request1.DependentRequests.Add(request10);
-            // Only one request is ever yielded. The lines below run when the framework asks the
-            // enumerator for the next request, and they drop the references before the enumeration
-            // ends.
+            // Each page is yielded on its own, so that the engine fetches its dependents and
+            // measures it as a page. The lines after each yield drop the references once it is sent.
             yield return request1;
             request1 = null;
             request2 = null;
@@ -248,6 +244,7 @@ namespace testy
             request7 = null;
             request8 = null;
             request9 = null;
+            yield return request10;
             request10 = null;
             request11 = null;
             request12 = null;
