@@ -91,8 +91,8 @@ namespace testy
             // This test uses the real XML file, the copy of the shop's Resources/produkty.xml beside
             // the test assembly, not a mock. Each run adds a product to that file, so its contents
             // grow with every run.
-            var mock = new XMLProductRepository(sciezka);
-            ProductController target = new ProductController(mock);
+            var repozytorium = new XMLProductRepository(sciezka);
+            ProductController target = new ProductController(repozytorium);
             Random random = new Random();
             int rand = random.Next();
             // A random price makes this run's product distinguishable from products with the same
@@ -114,14 +114,14 @@ namespace testy
             Assert.AreEqual(pr, lastProduct);
 
             //pobieramy dodana baze
-            mock = new XMLProductRepository(sciezka);
+            repozytorium = new XMLProductRepository(sciezka);
 
             // A fresh repository re-reads the file, so these checks prove the product was
             // persisted. Last() picks the newest entry with this name, because earlier runs left
             // entries with the same name. Last() throws if no entry matches.
-            Assert.AreEqual(pr.Name, mock.Products.Where(x=>x.Name==pr.Name).Last().Name);
-            Assert.AreEqual(pr.Description, mock.Products.Where(x => x.Name == pr.Name).Last().Description);
-            Assert.AreEqual(pr.Price, mock.Products.Where(x => x.Name == pr.Name).Last().Price);
+            Assert.AreEqual(pr.Name, repozytorium.Products.Where(x=>x.Name==pr.Name).Last().Name);
+            Assert.AreEqual(pr.Description, repozytorium.Products.Where(x => x.Name == pr.Name).Last().Description);
+            Assert.AreEqual(pr.Price, repozytorium.Products.Where(x => x.Name == pr.Name).Last().Price);
         }
     }
 }
